@@ -222,6 +222,95 @@ namespace interop.ICApiIronCAD
         [return: MarshalAs(UnmanagedType.Struct)]
         object GetSelectedElements();
     }
+
+    [Guid("6D503AB3-DE1F-4CA7-9E31-AA430CD36733")]
+    [ComImport()]
+    [TypeIdentifier]
+    public interface ZSelectionMgr : IZSelectionMgr
+    {
+    }
+
+    [Guid("7A000AA7-92D7-43EC-BD20-A74AF33DC6AE")]
+    [ComImport()]
+    [TypeIdentifier]
+    public interface IZAddinSite
+    {
+        [DispId(1)]
+        IZBaseApp Application
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(1)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+
+        /// <summary>
+        /// The host makes a command whose button shows the caption.
+        /// </summary>
+        [DispId(2)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ZCommandHandler CreateCommandHandler([MarshalAs(UnmanagedType.BStr), In] string caption);
+    }
+
+    [Guid("6AA414F2-B300-495A-A744-773079AC51BF")]
+    [ComImport()]
+    [TypeIdentifier]
+    public interface ZAddinSite : IZAddinSite
+    {
+    }
+
+    [Guid("4A14A842-CDCF-470D-A814-A4D23FFDEDF6")]
+    [ComImport()]
+    [TypeIdentifier]
+    public interface IZCommandHandler
+    {
+        [DispId(1)]
+        bool Enabled
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(1)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+            [DispId(1)]
+            [param: In]
+            set;
+        }
+    }
+
+    [TypeIdentifier("0C40AF17-BFB7-4746-B9E6-AE387A3FDDEF", "interop.ICApiIronCAD._IZCommandEvents_Event")]
+    public interface _IZCommandEvents_Event
+    {
+        event _IZCommandEvents_OnClickEventHandler OnClick;
+        event _IZCommandEvents_OnUpdateEventHandler OnUpdate;
+    }
+
+    [Guid("3612CF70-32F2-48FD-A3F0-0911108C1D27")]
+    [ComImport()]
+    [TypeIdentifier]
+    public interface ZCommandHandler : IZCommandHandler, _IZCommandEvents_Event
+    {
+    }
+
+    [Guid("732422D5-22B5-4CBB-8BDE-75F3CDB6DB65")]
+    [ComImport()]
+    [TypeIdentifier]
+    public interface IZEnvironmentMgr
+    {
+        /// <summary>
+        /// Puts the command's button on the host's toolbar.
+        /// </summary>
+        [DispId(1)]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        void AddCommand([MarshalAs(UnmanagedType.Interface), In] ZCommandHandler command);
+    }
+
+    [Guid("9D3AE416-9133-4109-AE1E-FDD626C9DE15")]
+    [ComImport()]
+    [TypeIdentifier]
+    public interface ZEnvironmentMgr : IZEnvironmentMgr
+    {
+    }
 }
 
 namespace stdole
