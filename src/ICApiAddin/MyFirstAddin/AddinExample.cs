@@ -43,6 +43,18 @@ namespace ICApiAddin.MyFirstAddin
 		#region IZAddinServer Members
 
 		/// <summary>
+		/// Called by the host when it loads the addin: keeps the site and puts the command on the toolbar.
+		/// </summary>
+		public void InitSelf(ZAddinSite piAddinSite)
+		{
+			m_izAddinSite = piAddinSite;
+			m_button = m_izAddinSite.CreateCommandHandler("IC Tools");
+			m_button.OnClick += new _IZCommandEvents_OnClickEventHandler(m_button_OnClick);
+			m_button.OnUpdate += new _IZCommandEvents_OnUpdateEventHandler(m_button_OnUpdate);
+			IronCADApp.EnvironmentMgr.AddCommand(m_button);
+		}
+
+		/// <summary>
 		/// Deletes any resources used by the addin.
 		/// </summary>
 		public void DeInitSelf()
