@@ -190,10 +190,7 @@ namespace interop.ICApiIronCAD
     [ComImport()]
     public interface IZSceneElement
     {
-        /// <summary>
-        /// DispId 0xf is 15, the host's dispatch id for this method.
-        /// </summary>
-        [DispId(0xf)]
+        [DispId(15)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         void Unlink();
     }
